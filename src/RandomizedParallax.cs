@@ -29,9 +29,8 @@ class RandomizedParallax : Parallax
 
     public void Randomize()
     {
-        // Math.Abs of int.MinValue throws OverflowException, and the modulo below divides by zero
-        // when the path matches no textures.
-        int ind = Math.Abs((int)Random.Shared.NextInt64());
+        // The modulo below divides by zero when the path matches no textures.
+        int ind = Random.Shared.Next();
         Texture = textures[ind % textures.Count];
     }
 }
