@@ -26,6 +26,7 @@ foreach (var element in XElement.Load(args[0]).Elements())
     {
         var type = types.Single(t => t.GetCustomAttribute<CustomEntityAttribute>()?.IDs.Contains(data["id"]) == true);
         triggers.Add((Trigger)Activator.CreateInstance(type, data, Vector2.Zero));
+        triggers[^1].Scene = level;
         continue;
     }
     var backdrop = (Backdrop)Activator.CreateInstance(types.Single(t => t.GetCustomAttribute<CustomBackdropAttribute>()?.IDs.Contains(data["id"]) == true), attributes);
