@@ -30,7 +30,7 @@ foreach (var element in XElement.Load(args[0]).Elements())
         continue;
     }
     var backdrop = (Backdrop)Activator.CreateInstance(types.Single(t => t.GetCustomAttribute<CustomBackdropAttribute>()?.IDs.Contains(data["id"]) == true), attributes);
-    backdrop.Tags = [.. data.GetValueOrDefault("tag", "").Split(',')];
+    backdrop.Tags = [.. attributes.Attr("tag", "").Split(',')];
     (element.Name == "bg" ? level.Background : level.Foreground).Backdrops.Add(backdrop);
 }
 
