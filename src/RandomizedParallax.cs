@@ -29,8 +29,8 @@ class RandomizedParallax : Parallax
 
     public void Randomize()
     {
-        // The modulo below divides by zero when the path matches no textures.
         int ind = Random.Shared.Next();
-        Texture = textures[ind % textures.Count];
+        if (textures.Count > 0)
+            Texture = textures[ind % textures.Count];
     }
 }

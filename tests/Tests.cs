@@ -22,7 +22,7 @@ public class Tests
         var backdrop = new RandomizedParallax(new() { ["Path"] = "sky", ["BlendMode"] = "additive", ["fadeIn"] = "true" });
         Assert.Equal(("sky", BlendState.Additive, true), (backdrop.Name, backdrop.BlendState, backdrop.DoFadeIn));
         Assert.Equal(["sky0", "sky1"], Enumerable.Range(0, 99).Select(_ => { backdrop.Randomize(); return backdrop.Texture.AtlasPath; }).Distinct().Order());
-        Assert.Same(BlendState.AlphaBlend, new RandomizedParallax(new() { ["Path"] = "sky", ["BlendMode"] = "Additive" }).BlendState);
+        Assert.Same(BlendState.AlphaBlend, new RandomizedParallax(new() { ["BlendMode"] = "Additive" }).BlendState);
     }
 
     [Fact]
